@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
-using Aspose.Email.Clients;
 using Aspose.Email.Clients.Imap;
-using Aspose.Email.Clients.Pop3;
 using Aspose.Email;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Tools.Search;
 
 namespace MBOXYahooWizard
 {
@@ -19,6 +17,35 @@ namespace MBOXYahooWizard
     /// </summary>
     public partial class MainWindow : System.Windows.Forms.Form
     {
+        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+        public delegate void StartWorkerThreadCallback();
+
+        private TreeNode c9849d953dc32008e1fd2531bcedb17b3 = null;
+        private System.Threading.Thread c0fc74fb8bae4af1110802863a78580a1 = null;
+        private bool ca7221f4d0a5ba14a7487bd071b32d590 = false;
+        // Trial: each mailbox is capped at 25 messages.
+        private bool c13e81825b7814362eaf55018abcb76b8 = true;
+        private bool cb630f30c1764dee5b5056f497a286d9c = false;
+        private bool c5fb4a66a45fd3b37407563d50a379f3e = false;
+        private int cac9c2aae2fd9976a0419a59622f54813 = 0;
+        private int c8054667969f6041404063d528f717cd3 = 0;
+        private string c4a721838206e24b70c531e8fe23b179b = string.Empty;
+        private string cd45ea90f96d8340b0499fd7a757b8437 = string.Empty;
+        private string c4e476df0146e4428b4bb730cdea0b7ed = string.Empty;
+        private string ca871a0ead7c7fc085905888bce08b542 = string.Empty;
+        private string c513a8f662614b2146697f1941800d75c = string.Empty;
+        private string c234ac7635898f48828a4634161fb05c6 = string.Empty;
+        private string c6dfb28636413b95ffbfa3aa42ac653b4 = string.Empty;
+        private string c66f1402d85d50988321a811925e68323 = string.Empty;
+        private string strSourceDirectory = string.Empty;
+        private List<string> srcMboxFiles = new List<string>();
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            c234ac7635898f48828a4634161fb05c6 = this.Text;
+        }
+
         /// <summary>
         /// Add node at tree view
         /// </summary>
@@ -77,10 +104,11 @@ namespace MBOXYahooWizard
                     if ((strFile.ToLower().EndsWith(".mbox")) || (strFile.ToLower().EndsWith(".mbx")))
                     {
                         cac9c2aae2fd9976a0419a59622f54813 = cac9c2aae2fd9976a0419a59622f54813 + 1;
+                        srcMboxFiles.Add(strFile);
 
                         string strTmpNew = string.Empty;
 
-                        int iPositoinDirectory = strFile.ToString().LastIndexOf('\\');
+                        int iPositoinDirectory = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
                             strTmpNew = strFile.ToString().Substring(iPositoinDirectory + 1);
@@ -104,7 +132,7 @@ namespace MBOXYahooWizard
 
                     string strTmpNew = string.Empty;
 
-                    int iPositoinDirectory = strFile.ToString().LastIndexOf('\\');
+                    int iPositoinDirectory = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (iPositoinDirectory != -1)
                     {
                         strTmpNew = strFile.ToString().Substring(iPositoinDirectory + 1);
@@ -405,7 +433,7 @@ namespace MBOXYahooWizard
                         // A fresh IMAP client is made for every mailbox and disposed after its
                         // upload, so one dropped connection affects only the current file. The
                         // timeout is in milliseconds, 400000 being 400 seconds.
-                        ImapClient clientImap = new ImapClient("imap.mail.yahoo.com", 993, cd45ea90f96d8340b0499fd7a757b8437, c4e476df0146e4428b4bb730cdea0b7ed);
+                        ImapClient clientImap = new ImapClient(ConfigurationManager.AppSettings["ImapHost"], int.Parse(ConfigurationManager.AppSettings["ImapPort"]), cd45ea90f96d8340b0499fd7a757b8437, c4e476df0146e4428b4bb730cdea0b7ed);
                         clientImap.Timeout = 400000;
 
                         // Checked after the client is built, so a stop request still creates one
@@ -416,14 +444,14 @@ namespace MBOXYahooWizard
                         }
                         string strFolderName = string.Empty;
 
-                        int iPositoinDirectory = srcMboxFiles[iMailboxCount].ToString().LastIndexOf('\\');
+                        int iPositoinDirectory = srcMboxFiles[iMailboxCount].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
                             strFolderName = srcMboxFiles[iMailboxCount].ToString().Substring(iPositoinDirectory + 1);
                             ca871a0ead7c7fc085905888bce08b542 = strFolderName;
 
                             // Strips the extension to get the remote folder name: 5 characters for
-                            // ".mbox", otherwise 4 for ".mbx". A path with no backslash leaves the
+                            // ".mbox", otherwise 4 for ".mbx". A path with no separator leaves the
                             // name empty.
                             if (strFolderName.ToLower().EndsWith(".mbox"))
                                 strFolderName = strFolderName.Substring(0, strFolderName.Length - 5);
@@ -738,7 +766,7 @@ namespace MBOXYahooWizard
                     if (openedFiles.Length > 0)
                     {
                         string dTmp = string.Empty;
-                        int iPositoinDirectory = openedFiles[0].ToString().LastIndexOf('\\');
+                        int iPositoinDirectory = openedFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
                             dTmp = openedFiles[0].ToString().Substring(0, iPositoinDirectory + 1);
@@ -753,10 +781,11 @@ namespace MBOXYahooWizard
                             for (int iFileCount = 0; iFileCount < totalSrcFiles; iFileCount++)
                             {
                                 strFile = openedFiles[iFileCount];
+                                srcMboxFiles.Add(strFile);
 
                                 string strTmpNew = string.Empty;
 
-                                int iPositoinDirectoryNew = strFile.ToString().LastIndexOf('\\');
+                                int iPositoinDirectoryNew = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (iPositoinDirectoryNew != -1)
                                 {
                                     strTmpNew = strFile.ToString().Substring(iPositoinDirectoryNew + 1);
@@ -788,6 +817,128 @@ namespace MBOXYahooWizard
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// Browse source folder button
+        /// </summary>
+        private void btnBrowseSource_Click(object sender, System.EventArgs e)
+        {
+            if (ccee98d532c2c385f4ab6c05f1199ad41.ShowDialog() == DialogResult.OK)
+            {
+                c5fb4a66a45fd3b37407563d50a379f3e = false;
+                strSourceDirectory = ccee98d532c2c385f4ab6c05f1199ad41.SelectedPath;
+                c9692fd492a4c0150fcbca1aa3e1bfad6.Text = strSourceDirectory;
+                c6dfb28636413b95ffbfa3aa42ac653b4 = "\"" + strSourceDirectory + "\"";
+                convert();
+            }
+        }
+
+        /// <summary>
+        /// Select source MBOX files button
+        /// </summary>
+        private void btnSelectFiles_Click(object sender, System.EventArgs e)
+        {
+            if (cd2c47a088307ac3ddd66b6eb749801bf.ShowDialog() == DialogResult.OK)
+            {
+                c5fb4a66a45fd3b37407563d50a379f3e = true;
+                convert();
+            }
+        }
+
+        /// <summary>
+        /// Start button; while converting it reads Stop and ends the run
+        /// </summary>
+        private void btnStart_Click(object sender, System.EventArgs e)
+        {
+            if (c0fc74fb8bae4af1110802863a78580a1 != null)
+            {
+                ca7221f4d0a5ba14a7487bd071b32d590 = false;
+                return;
+            }
+            ca39883675fb119995e5f4e6e4f89ea5d.Enabled = false;
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Take the account from the form and start the conversion thread
+        /// </summary>
+        private void GmailOption()
+        {
+            cd45ea90f96d8340b0499fd7a757b8437 = txtYahooEmail.Text;
+            c4e476df0146e4428b4bb730cdea0b7ed = txtYahooPassword.Text;
+            ca7221f4d0a5ba14a7487bd071b32d590 = true;
+            StartWorkerThread();
+        }
+
+        /// <summary>
+        /// Show the mailbox being uploaded and the message number
+        /// </summary>
+        public void SetProgress(int iProgress)
+        {
+            if (c621e55882c7137c305063369fe95533d.InvokeRequired)
+                this.Invoke(new Action<int>(SetProgress), new object[] { iProgress });
+            else
+                c621e55882c7137c305063369fe95533d.Text = ca871a0ead7c7fc085905888bce08b542 + " : " + iProgress.ToString();
+        }
+
+        /// <summary>
+        /// Reset the buttons once conversion ends
+        /// </summary>
+        private void filesConversionfinished()
+        {
+            if (ca39883675fb119995e5f4e6e4f89ea5d.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(filesConversionfinished));
+                return;
+            }
+            c0fc74fb8bae4af1110802863a78580a1 = null;
+            ca39883675fb119995e5f4e6e4f89ea5d.Text = "Start";
+            ca39883675fb119995e5f4e6e4f89ea5d.Enabled = true;
+            c47438d7f3c6138b7e6476ce3edec56f7.Enabled = true;
+            c129ccee7436c207608163dd07493e65f.Enabled = true;
+            c418e8124d913bad78c8ab8f97555b77b.Enabled = true;
+        }
+
+        /// <summary>
+        /// Show how many mailboxes the tree holds
+        /// </summary>
+        private void fillTreeFinished()
+        {
+            c8334751d8cf6c0ca19c231993cfbaf05.Text = "Mailboxes found: " + srcMboxFiles.Count.ToString();
+        }
+
+        /// <summary>
+        /// Clear the tree and fill it again from the source
+        /// </summary>
+        private bool convert()
+        {
+            try
+            {
+                cda10453e3889fb8f0a3f4030e66333dc.Nodes.Clear();
+                srcMboxFiles.Clear();
+                FillTree();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Message box owned by a topmost form, so that it shows above other windows
+        /// </summary>
+        public static class TopMostMessageBox
+        {
+            public static DialogResult Show(string text, string caption)
+            {
+                using (Form topmostForm = new Form())
+                {
+                    topmostForm.TopMost = true;
+                    return MessageBox.Show(topmostForm, text, caption);
+                }
             }
         }
     }
