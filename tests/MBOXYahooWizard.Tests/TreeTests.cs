@@ -1,0 +1,55 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MBOXYahooWizard.Tests
+{
+    public class TreeTests : WindowFixture
+    {
+        [Fact]
+        public void LoadingAFolderShowsItsMailboxesByFileName()
+        {
+            string inbox = Mailbox("Inbox.mbox", "a");
+            string work = Mailbox(Path.Combine("sub", "Work.mbx"), "b");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(root, "empty")).FullName, "notes.txt"), "x");
+
+            LoadFolder();
+
+            Assert.Equal(root, TreeRoot.Text);
+            Assert.Equal(new[] { "Inbox.mbox", "sub" }, Texts(TreeRoot));
+            Assert.Equal(new[] { "Work.mbx" }, Texts(TreeRoot.Nodes["sub"]));
+            Assert.Equal(new[] { inbox, work }, Field<System.Collections.Generic.List<string>>("srcMboxFiles").OrderBy(p => p));
+        }
+
+        [Fact]
+        public void LoadingPickedFilesShowsThemUnderTheirFolder()
+        {
+            string[] picked = { Mailbox("Inbox.mbox", "a"), Mailbox("Old.mbx", "b") };
+            OpenFileDialog dialog = Field<OpenFileDialog>("cd2c47a088307ac3ddd66b6eb749801bf");
+            typeof(FileDialog).GetField("fileNames", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, picked);
+            SetField("c5fb4a66a45fd3b37407563d50a379f3e", true);
+
+            window.FillTree();
+
+            Assert.Equal(root, TreeRoot.Text);
+            Assert.Equal(new[] { "Inbox", "Old.mbx" }, Texts(TreeRoot));
+            Assert.Equal(picked, Field<System.Collections.Generic.List<string>>("srcMboxFiles"));
+        }
+
+        [Fact]
+        public void ConvertNowShowsAMailboxAddedAfterTheFirstLoad()
+        {
+            Directory.SetCurrentDirectory(System.AppDomain.CurrentDomain.BaseDirectory);
+            Assert.True(File.Exists("MboxConverter.exe"));
+            Mailbox("Inbox.mbox", "a");
+            LoadFolder();
+            Mailbox("Later.mbox", "b");
+
+            Field<Button>("bt1ConvertNow").PerformClick();
+
+            Assert.Equal(new[] { "Inbox.mbox", "Later.mbox" }, Texts(TreeRoot));
+        }
+    }
+}
