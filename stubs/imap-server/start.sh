@@ -11,5 +11,5 @@ fi
 mkdir -p "$dir/run" "$dir/state" "$dir/mail"
 chown dovecot:dovecot "$dir/mail"
 sed -e "s|@DIR@|$dir|g" -e "s|@HERE@|$here|g" "$here/dovecot.conf" > "$dir/dovecot.conf"
-/usr/sbin/dovecot -c "$dir/dovecot.conf"
+/usr/sbin/dovecot -c "$dir/dovecot.conf" </dev/null >/dev/null 2>&1
 echo "imap stand-in started on 127.0.0.1:1143"
