@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,7 +21,7 @@ namespace MBOXYahooWizard.Tests
             Assert.Equal(root, TreeRoot.Text);
             Assert.Equal(new[] { "Inbox.mbox", "sub" }, Texts(TreeRoot));
             Assert.Equal(new[] { "Work.mbx" }, Texts(TreeRoot.Nodes["sub"]));
-            Assert.Equal(new[] { inbox, work }, Field<System.Collections.Generic.List<string>>("srcMboxFiles").OrderBy(p => p));
+            Assert.Equal(new[] { inbox, work }, Field<List<string>>("srcMboxFiles").OrderBy(p => p));
         }
 
         [Fact]
@@ -35,7 +36,7 @@ namespace MBOXYahooWizard.Tests
 
             Assert.Equal(root, TreeRoot.Text);
             Assert.Equal(new[] { "Inbox", "Old.mbx" }, Texts(TreeRoot));
-            Assert.Equal(picked, Field<System.Collections.Generic.List<string>>("srcMboxFiles"));
+            Assert.Equal(picked, Field<List<string>>("srcMboxFiles"));
         }
 
         [Fact]
