@@ -76,8 +76,8 @@ namespace MBOXYahooWizard
 
         private void FillTreeRecursive(string stringSourcePath, TreeNode treeNodecurrent)
         {
-            // Any I/O failure, such as an access-denied folder, silently ends the walk for this
-            // branch only.
+            // An I/O failure in this folder itself silently ends the walk for this branch only; a
+            // subfolder that can't be scanned, such as an access-denied one, is skipped below.
             try
             {
                 string pathCurTemp = System.IO.Path.GetTempPath();
@@ -141,7 +141,14 @@ namespace MBOXYahooWizard
                     string[] filesDir;
                     // A subfolder is shown only if some file anywhere beneath it is a mailbox, so
                     // empty branches never appear; this rescans the whole subtree at each level.
-                    filesDir = System.IO.Directory.GetFiles(strFile, "*.*", System.IO.SearchOption.AllDirectories);
+                    try
+                    {
+                        filesDir = System.IO.Directory.GetFiles(strFile, "*.*", System.IO.SearchOption.AllDirectories);
+                    }
+                    catch
+                    {
+                        continue;
+                    }
 
                     if (filesDir.Length > 0)
                     {

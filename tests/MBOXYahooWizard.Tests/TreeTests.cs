@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +23,32 @@ namespace MBOXYahooWizard.Tests
             Assert.Equal(new[] { "Inbox.mbox", "sub" }, Texts(TreeRoot));
             Assert.Equal(new[] { "Work.mbx" }, Texts(TreeRoot.Nodes["sub"]));
             Assert.Equal(new[] { inbox, work }, Field<List<string>>("srcMboxFiles").OrderBy(p => p));
+        }
+
+        [DllImport("libc")] static extern int chmod(string path, int mode);
+        [DllImport("libc")] static extern int seteuid(int euid);
+
+        [Fact]
+        public void AFolderThatCannotBeReadHidesNoneOfTheFoldersAfterIt()
+        {
+            Mailbox(Path.Combine("a", "A.mbox"), "a");
+            Mailbox(Path.Combine("b", "B.mbox"), "b");
+            string[] folders = Directory.GetDirectories(root);
+            chmod(folders[0], 0);
+            // The walk meets the first folder first. Root reads any folder, so the walk runs as
+            // nobody while that folder is locked.
+            seteuid(65534);
+            try
+            {
+                LoadFolder();
+            }
+            finally
+            {
+                seteuid(0);
+                chmod(folders[0], 493);
+            }
+
+            Assert.Equal(new[] { Path.GetFileName(folders[1]) }, Texts(TreeRoot));
         }
 
         [Fact]
