@@ -715,11 +715,12 @@ namespace MBOXYahooWizard
         {
             try
             {
-                if (System.IO.File.Exists("MboxConverter.exe"))
+                string strConverter = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MboxConverter.exe");
+                if (System.IO.File.Exists(strConverter))
                 {
-                    // The external converter must be in the current working directory; the UI
-                    // thread blocks until it exits before the tree is refreshed.
-                    System.Diagnostics.Process procValue = System.Diagnostics.Process.Start("MboxConverter.exe", c6dfb28636413b95ffbfa3aa42ac653b4);
+                    // The external converter must be in the program's folder; the UI thread
+                    // blocks until it exits before the tree is refreshed.
+                    System.Diagnostics.Process procValue = System.Diagnostics.Process.Start(strConverter, c6dfb28636413b95ffbfa3aa42ac653b4);
                     procValue.WaitForExit();
 
                     bool checkValue = convert();

@@ -69,8 +69,9 @@ namespace MBOXYahooWizard.Tests
         [Fact]
         public void ConvertNowShowsAMailboxAddedAfterTheFirstLoad()
         {
-            Directory.SetCurrentDirectory(System.AppDomain.CurrentDomain.BaseDirectory);
-            Assert.True(File.Exists("MboxConverter.exe"));
+            // The converter is beside the program, not in the current folder.
+            Directory.SetCurrentDirectory(root);
+            Assert.True(File.Exists(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "MboxConverter.exe")));
             Mailbox("Inbox.mbox", "a");
             LoadFolder();
             Mailbox("Later.mbox", "b");
