@@ -39,6 +39,7 @@ namespace MBOXYahooWizard
         private string c66f1402d85d50988321a811925e68323 = string.Empty;
         private string strSourceDirectory = string.Empty;
         private List<string> srcMboxFiles = new List<string>();
+        private bool bUploadFailed = false;
 
         public MainWindow()
         {
@@ -433,6 +434,7 @@ namespace MBOXYahooWizard
         {
             try
             {
+                bUploadFailed = false;
                 for (int iMailboxCount = 0; iMailboxCount < srcMboxFiles.Count; iMailboxCount++)
                 {
                     try
@@ -444,9 +446,10 @@ namespace MBOXYahooWizard
                         clientImap.Timeout = 400000;
 
                         // Checked after the client is built, so a stop request still creates one
-                        // unused client before the loop ends.
+                        // unused client, disposed before the loop ends.
                         if (ca7221f4d0a5ba14a7487bd071b32d590 == false)
                         {
+                            clientImap.Dispose();
                             break;
                         }
                         string strFolderName = string.Empty;
@@ -507,7 +510,7 @@ namespace MBOXYahooWizard
 
                 string strMessage = string.Empty;
                 if (ca7221f4d0a5ba14a7487bd071b32d590)
-                    strMessage = "Conversion completed successfully.";
+                    strMessage = bUploadFailed ? "Conversion finished, but some messages could not be uploaded." : "Conversion completed successfully.";
                 else
                     strMessage = "Conversion was stopped.";
 
@@ -542,6 +545,7 @@ namespace MBOXYahooWizard
         /// <param name="clientImap"></param>
         public void ReadFolderStructure(int iSavingType, FolderInfo folderInfo_Write, string folderPath, string strTreePath, string strCurrentFolder, ImapClient clientImap)
         {
+            FileStream fsMboxStream = null;
             try
             {
                 // Progress restarts at zero for each mailbox file, then goes to index plus one per
@@ -549,9 +553,9 @@ namespace MBOXYahooWizard
                 SetProgress(0);
 
                 int countMessages = 0;
-                FileStream fsMboxStream = new FileStream(strTreePath, FileMode.Open, FileAccess.Read);
+                fsMboxStream = new FileStream(strTreePath, FileMode.Open, FileAccess.Read);
                 // The stream is opened read-only and passed in; only the reader is disposed
-                // afterwards.
+                // afterwards, or the stream itself when reading fails.
                 MboxrdStorageReader mboxReader = new MboxrdStorageReader(fsMboxStream, false);
 
                 int iCount = mboxReader.GetTotalItemsCount();
@@ -559,7 +563,8 @@ namespace MBOXYahooWizard
                 // Read First Message
                 MailMessage msg = mboxReader.ReadNextMessage();
                 // Each message gets its own try block so one failed save or append skips only that
-                // message; the counter still advances, which keeps the progress value moving.
+                // message; the counter still advances, which keeps the progress value moving. A
+                // failed append, like a mailbox that can't be read, is told in the final report.
                 while (msg != null)
                 {
                     try
@@ -609,6 +614,7 @@ namespace MBOXYahooWizard
                     }
                     catch
                     {
+                        bUploadFailed = true;
                     }
 
                     try
@@ -619,8 +625,8 @@ namespace MBOXYahooWizard
                     catch
                     {
                         // A failed read is retried once outside any handler, so a second failure
-                        // leaves the loop and is swallowed by the outer catch, ending this mailbox
-                        // early and skipping the reader dispose.
+                        // leaves the loop and is caught by the outer catch, ending this mailbox
+                        // early.
                         msg = mboxReader.ReadNextMessage();
                     }
                     countMessages++;
@@ -630,6 +636,9 @@ namespace MBOXYahooWizard
             }
             catch
             {
+                bUploadFailed = true;
+                if (fsMboxStream != null)
+                    fsMboxStream.Dispose();
             }
         }
 

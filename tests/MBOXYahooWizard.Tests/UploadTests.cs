@@ -45,6 +45,22 @@ namespace MBOXYahooWizard.Tests
         }
 
         [Fact]
+        public void AFailedAppendOrAMailboxThatCannotBeOpenedIsReported()
+        {
+            string path = Mailbox("Inbox.mbox", "first");
+            SetField("ca7221f4d0a5ba14a7487bd071b32d590", true);
+            using (var client = new ImapClient(Host, Port, User, Password))
+            {
+                window.ReadFolderStructure(11, null, "Missing-" + Guid.NewGuid().ToString("N"), path, "Inbox", client);
+                Assert.True(Field<bool>("bUploadFailed"));
+
+                SetField("bUploadFailed", false);
+                window.ReadFolderStructure(11, null, "Missing", path + ".gone", "Inbox", client);
+                Assert.True(Field<bool>("bUploadFailed"));
+            }
+        }
+
+        [Fact]
         public void TheTrialAppendsAtMost25MessagesAMailbox()
         {
             string[] subjects = Enumerable.Range(1, 30).Select(i => "message " + i).ToArray();
