@@ -64,7 +64,7 @@ namespace MBOXYahooWizard
                 c9849d953dc32008e1fd2531bcedb17b3 = cda10453e3889fb8f0a3f4030e66333dc.Nodes.Add(strSource, strSource, iImage, yImage);
                 cda10453e3889fb8f0a3f4030e66333dc.SelectedNode = cda10453e3889fb8f0a3f4030e66333dc.Nodes[0];
 
-                bool bCheck = cda10453e3889fb8f0a3f4030e66333dc.Focus();
+                cda10453e3889fb8f0a3f4030e66333dc.Focus();
             }
             else
             {
@@ -81,9 +81,6 @@ namespace MBOXYahooWizard
             // subfolder that can't be scanned, such as an access-denied one, is skipped below.
             try
             {
-                string pathCurTemp = System.IO.Path.GetTempPath();
-                pathCurTemp = pathCurTemp + "\\";
-
                 string strFile = string.Empty;
                 string[] filesroot;
                 TreeNode tmpTreeNodeNew = null;
@@ -117,7 +114,7 @@ namespace MBOXYahooWizard
 
                         // Add1 runs on the tree's UI thread; Invoke blocks until it finishes, so
                         // the shared node field is set before the next line reads it.
-                        object objTreeView = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 19, 20 });
+                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 19, 20 });
 
                         tmpTreeNodeNew = c9849d953dc32008e1fd2531bcedb17b3;
                     }
@@ -166,7 +163,7 @@ namespace MBOXYahooWizard
                         }
                         if (bExist)
                         {
-                            Object objTreeView = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 6, 6 });
+                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 6, 6 });
 
                             tmpTreeNodeNew = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -270,7 +267,7 @@ namespace MBOXYahooWizard
                     // name is reused rather than duplicated.
                     if (!treeNodeTemp.Nodes.ContainsKey(strTmpPath))
                     {
-                        Object objTreeView = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodeTemp, strTmpPath, iImage, iImage });
+                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodeTemp, strTmpPath, iImage, iImage });
 
                         treeUse = c9849d953dc32008e1fd2531bcedb17b3;
                     }
@@ -321,8 +318,7 @@ namespace MBOXYahooWizard
                 }
                 else
                 {
-                    StartWorkerThreadCallback callback = new StartWorkerThreadCallback(StartWorkerThread);
-                    object objResult = this.Invoke(callback, new object[0]);
+                    this.Invoke(new StartWorkerThreadCallback(StartWorkerThread));
                 }
             }
             catch
@@ -369,7 +365,7 @@ namespace MBOXYahooWizard
                     strPathValue += " - Converted Mails " + strVal;
                     // The output folder is created as soon as it is picked, named after the chosen
                     // folder plus a timestamp suffix, even if no conversion follows.
-                    DirectoryInfo dinfoValue = System.IO.Directory.CreateDirectory(strPathValue);
+                    System.IO.Directory.CreateDirectory(strPathValue);
 
                     c6e6fe60202f208f33591df11e907b96a.Text = strPathValue;
                     c4a721838206e24b70c531e8fe23b179b = "1337";
@@ -520,16 +516,16 @@ namespace MBOXYahooWizard
                 // The UI is reset before the summary box is shown, so the controls are usable
                 // again while the message is up.
                 filesConversionfinished();
-                DialogResult dialResult = MainWindow.TopMostMessageBox.Show(strMessage, c234ac7635898f48828a4634161fb05c6);
+                MainWindow.TopMostMessageBox.Show(strMessage, c234ac7635898f48828a4634161fb05c6);
                 if (c13e81825b7814362eaf55018abcb76b8)
                 {
                     strMessage = "http://www.mailtools.example";
-                    DialogResult newDialRes = MainWindow.TopMostMessageBox.Show(strMessage, c234ac7635898f48828a4634161fb05c6);
+                    MainWindow.TopMostMessageBox.Show(strMessage, c234ac7635898f48828a4634161fb05c6);
                 }
             }
             catch (Exception exp)
             {
-                DialogResult result = MessageBox.Show(exp.Message);
+                MessageBox.Show(exp.Message);
                 filesConversionfinished();
             }
         }
@@ -558,7 +554,7 @@ namespace MBOXYahooWizard
                 // afterwards, or the stream itself when reading fails.
                 MboxrdStorageReader mboxReader = new MboxrdStorageReader(fsMboxStream, false);
 
-                int iCount = mboxReader.GetTotalItemsCount();
+                mboxReader.GetTotalItemsCount();
 
                 // Read First Message
                 MailMessage msg = mboxReader.ReadNextMessage();
@@ -732,8 +728,8 @@ namespace MBOXYahooWizard
                     System.Diagnostics.Process procValue = System.Diagnostics.Process.Start(strConverter, c6dfb28636413b95ffbfa3aa42ac653b4);
                     procValue.WaitForExit();
 
-                    bool checkValue = convert();
-                    bool checkSelection = changeSelectionInTree();
+                    convert();
+                    changeSelectionInTree();
                 }
             }
             catch
@@ -747,7 +743,7 @@ namespace MBOXYahooWizard
         private void btnHelp_Click(object sender, System.EventArgs e)
         {
             ProcessStartInfo processInfo = new ProcessStartInfo("http://www.mailtools.example/workflow-mbox-converter.htm");
-            System.Diagnostics.Process procValue = System.Diagnostics.Process.Start(processInfo);
+            System.Diagnostics.Process.Start(processInfo);
         }
 
         /// <summary>
@@ -763,7 +759,7 @@ namespace MBOXYahooWizard
                 if (c5fb4a66a45fd3b37407563d50a379f3e == false)
                 {
                     cac9c2aae2fd9976a0419a59622f54813 = 0;
-                    Object objTreeView = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
+                    this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
 
                     tmpTreeNode = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -782,16 +778,14 @@ namespace MBOXYahooWizard
                     // called.
                     if (openedFiles.Length > 0)
                     {
-                        string dTmp = string.Empty;
                         int iPositoinDirectory = openedFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
-                            dTmp = openedFiles[0].ToString().Substring(0, iPositoinDirectory + 1);
                             // The root is named after the first file's folder; all picked files
                             // are added under it, assuming one shared folder.
                             strSourceDirectory = openedFiles[0].ToString().Substring(0, iPositoinDirectory);
 
-                            Object objTreeView = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
+                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
 
                             tmpTreeNode = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -817,9 +811,7 @@ namespace MBOXYahooWizard
                                         strTmpNew = strTmpNew.Replace(".mbox", "");
                                 }
 
-                                Object objTreeView2 = this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { tmpTreeNode, strTmpNew, 19, 20 });
-
-                                TreeNode tmpFileNode = c9849d953dc32008e1fd2531bcedb17b3;
+                                this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { tmpTreeNode, strTmpNew, 19, 20 });
                             }
                         }
 
