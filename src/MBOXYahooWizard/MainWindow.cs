@@ -106,10 +106,10 @@ namespace MBOXYahooWizard
 
                         string strTmpNew = string.Empty;
 
-                        int iPositoinDirectory = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iPositoinDirectory = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
-                            strTmpNew = strFile.ToString().Substring(iPositoinDirectory + 1);
+                            strTmpNew = strFile.Substring(iPositoinDirectory + 1);
                         }
 
                         // Add1 runs on the tree's UI thread; Invoke blocks until it finishes, so
@@ -130,10 +130,10 @@ namespace MBOXYahooWizard
 
                     string strTmpNew = string.Empty;
 
-                    int iPositoinDirectory = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int iPositoinDirectory = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                     if (iPositoinDirectory != -1)
                     {
-                        strTmpNew = strFile.ToString().Substring(iPositoinDirectory + 1);
+                        strTmpNew = strFile.Substring(iPositoinDirectory + 1);
                     }
 
                     string[] filesDir;
@@ -450,10 +450,10 @@ namespace MBOXYahooWizard
                         }
                         string strFolderName = string.Empty;
 
-                        int iPositoinDirectory = srcMboxFiles[iMailboxCount].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iPositoinDirectory = srcMboxFiles[iMailboxCount].LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
-                            strFolderName = srcMboxFiles[iMailboxCount].ToString().Substring(iPositoinDirectory + 1);
+                            strFolderName = srcMboxFiles[iMailboxCount].Substring(iPositoinDirectory + 1);
                             ca871a0ead7c7fc085905888bce08b542 = strFolderName;
 
                             // Strips the extension to get the remote folder name: 5 characters for
@@ -465,7 +465,7 @@ namespace MBOXYahooWizard
                                 strFolderName = strFolderName.Substring(0, strFolderName.Length - 4);
                         }
 
-                        string strFolderPathTmp = c6e6fe60202f208f33591df11e907b96a.Text.ToString();
+                        string strFolderPathTmp = c6e6fe60202f208f33591df11e907b96a.Text;
                         string strCreateFileValue = string.Empty;
                         try
                         {
@@ -483,8 +483,8 @@ namespace MBOXYahooWizard
                         {
                         }
 
-                        this.c513a8f662614b2146697f1941800d75c = srcMboxFiles[iMailboxCount].ToString();
-                        this.ReadFolderStructure(11, null, strFolderPathTmp, srcMboxFiles[iMailboxCount].ToString(), strFolderName, clientImap);
+                        this.c513a8f662614b2146697f1941800d75c = srcMboxFiles[iMailboxCount];
+                        this.ReadFolderStructure(11, null, strFolderPathTmp, srcMboxFiles[iMailboxCount], strFolderName, clientImap);
 
                         try
                         {
@@ -778,12 +778,12 @@ namespace MBOXYahooWizard
                     // called.
                     if (openedFiles.Length > 0)
                     {
-                        int iPositoinDirectory = openedFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iPositoinDirectory = openedFiles[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (iPositoinDirectory != -1)
                         {
                             // The root is named after the first file's folder; all picked files
                             // are added under it, assuming one shared folder.
-                            strSourceDirectory = openedFiles[0].ToString().Substring(0, iPositoinDirectory);
+                            strSourceDirectory = openedFiles[0].Substring(0, iPositoinDirectory);
 
                             this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
 
@@ -796,10 +796,10 @@ namespace MBOXYahooWizard
 
                                 string strTmpNew = string.Empty;
 
-                                int iPositoinDirectoryNew = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int iPositoinDirectoryNew = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (iPositoinDirectoryNew != -1)
                                 {
-                                    strTmpNew = strFile.ToString().Substring(iPositoinDirectoryNew + 1);
+                                    strTmpNew = strFile.Substring(iPositoinDirectoryNew + 1);
                                 }
 
                                 // Only a lowercase ".mbox" ending is removed from the display
