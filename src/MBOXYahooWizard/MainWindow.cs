@@ -17,7 +17,7 @@ namespace MBOXYahooWizard
     /// </summary>
     public partial class MainWindow : System.Windows.Forms.Form
     {
-        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+        public delegate void Add(TreeNode treeNodeParent, string strSource, int iImage, int iSelectedImage);
         public delegate void StartWorkerThreadCallback();
 
         private TreeNode c9849d953dc32008e1fd2531bcedb17b3 = null;
@@ -50,18 +50,18 @@ namespace MBOXYahooWizard
         /// <summary>
         /// Add node at tree view
         /// </summary>
-        /// <param name="treeNodes"></param>
+        /// <param name="treeNodeParent"></param>
         /// <param name="strSource"></param>
         /// <param name="iImage"></param>
-        /// <param name="yImage"></param>
-        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        /// <param name="iSelectedImage"></param>
+        public void AddNode(TreeNode treeNodeParent, string strSource, int iImage, int iSelectedImage)
         {
             c8334751d8cf6c0ca19c231993cfbaf05.Text = strSource + " : Parsing...";
             // The very first node becomes the root, is selected and takes focus; every later node
             // is added under the given parent, which must then be non-null.
             if (cda10453e3889fb8f0a3f4030e66333dc.Nodes.Count == 0)
             {
-                c9849d953dc32008e1fd2531bcedb17b3 = cda10453e3889fb8f0a3f4030e66333dc.Nodes.Add(strSource, strSource, iImage, yImage);
+                c9849d953dc32008e1fd2531bcedb17b3 = cda10453e3889fb8f0a3f4030e66333dc.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
                 cda10453e3889fb8f0a3f4030e66333dc.SelectedNode = cda10453e3889fb8f0a3f4030e66333dc.Nodes[0];
 
                 cda10453e3889fb8f0a3f4030e66333dc.Focus();
@@ -70,7 +70,7 @@ namespace MBOXYahooWizard
             {
                 // The new node is left in a shared field because callers invoke this through the
                 // UI thread and read that field right after Invoke returns.
-                c9849d953dc32008e1fd2531bcedb17b3 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                c9849d953dc32008e1fd2531bcedb17b3 = treeNodeParent.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
             }
             cda10453e3889fb8f0a3f4030e66333dc.ExpandAll();
         }
@@ -112,9 +112,9 @@ namespace MBOXYahooWizard
                             strTmpNew = strFile.Substring(iPositoinDirectory + 1);
                         }
 
-                        // Add1 runs on the tree's UI thread; Invoke blocks until it finishes, so
+                        // AddNode runs on the tree's UI thread; Invoke blocks until it finishes, so
                         // the shared node field is set before the next line reads it.
-                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 19, 20 });
+                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { treeNodecurrent, strTmpNew, 19, 20 });
 
                         tmpTreeNodeNew = c9849d953dc32008e1fd2531bcedb17b3;
                     }
@@ -163,7 +163,7 @@ namespace MBOXYahooWizard
                         }
                         if (bExist)
                         {
-                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodecurrent, strTmpNew, 6, 6 });
+                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { treeNodecurrent, strTmpNew, 6, 6 });
 
                             tmpTreeNodeNew = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -267,7 +267,7 @@ namespace MBOXYahooWizard
                     // name is reused rather than duplicated.
                     if (!treeNodeTemp.Nodes.ContainsKey(strTmpPath))
                     {
-                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { treeNodeTemp, strTmpPath, iImage, iImage });
+                        this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { treeNodeTemp, strTmpPath, iImage, iImage });
 
                         treeUse = c9849d953dc32008e1fd2531bcedb17b3;
                     }
@@ -759,7 +759,7 @@ namespace MBOXYahooWizard
                 if (c5fb4a66a45fd3b37407563d50a379f3e == false)
                 {
                     cac9c2aae2fd9976a0419a59622f54813 = 0;
-                    this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
+                    this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { null, strSourceDirectory, 0, 0 });
 
                     tmpTreeNode = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -785,7 +785,7 @@ namespace MBOXYahooWizard
                             // are added under it, assuming one shared folder.
                             strSourceDirectory = openedFiles[0].Substring(0, iPositoinDirectory);
 
-                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { null, strSourceDirectory, 0, 0 });
+                            this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { null, strSourceDirectory, 0, 0 });
 
                             tmpTreeNode = c9849d953dc32008e1fd2531bcedb17b3;
 
@@ -811,7 +811,7 @@ namespace MBOXYahooWizard
                                         strTmpNew = strTmpNew.Replace(".mbox", "");
                                 }
 
-                                this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(Add1), new object[] { tmpTreeNode, strTmpNew, 19, 20 });
+                                this.cda10453e3889fb8f0a3f4030e66333dc.Invoke(new Add(AddNode), new object[] { tmpTreeNode, strTmpNew, 19, 20 });
                             }
                         }
 
